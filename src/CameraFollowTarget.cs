@@ -1,0 +1,44 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+[RequireComponent(typeof(Camera))]
+public class CameraFollowTarget : MonoBehaviour
+{
+    [SerializeField, Tooltip("Player")]
+    private GameObject playerObj;
+    private PlayerController player;
+    private Transform playerTransform;
+
+    bool x=true;
+    GameObject target;
+    // Start is called before the first frame update
+    void Start()
+    {
+        QualitySettings.vSyncCount = 0;
+        Application.targetFrameRate = 60;
+        playerObj = GameObject.FindGameObjectWithTag("player");
+        player = playerObj.GetComponent<PlayerController>();
+        playerTransform = playerObj.transform;
+        target = GameObject.Find("Player");
+
+    }
+    void LateUpdate()
+    {
+            MoveCamera();
+    }
+    private void MoveCamera()
+    {
+        if (target.transform.position.x > 4.43||target.transform.position.x<128)
+        {
+            x = true;
+        }
+        if(target.transform.position.x < 4.43 || target.transform.position.x > 128)
+        {
+            x = false;
+        }
+        if (x)
+        {
+            transform.position = new Vector3(playerTransform.position.x, transform.position.y, transform.position.z);
+        }
+    }
+}

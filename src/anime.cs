@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class anime : MonoBehaviour
+{
+    bool x=false;
+    
+    
+    
+    
+    // Update is called once per frame
+    void Update()
+    {
+        
+        if (Input.GetKeyDown(KeyCode.Space))
+        {
+            x = !x;
+        }
+        if (x)
+        {
+            transform.Translate(0.05f, 0, 0, Space.World);
+            transform.Rotate(0, 0, -5);
+        }
+    }
+}
