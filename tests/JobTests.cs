@@ -164,30 +164,19 @@ public class JobTests
         Assert.Equal("StageClear", Engine.Scene);
     }
 
-    [Fact]
-    public void RetryRefusesSpaceFor100Frames()
+    [Theory]
+    [InlineData("GameOver1", "Space", "set", "Stage1")]
+    [InlineData("StageClear", "Escape", "set2", "Title")]
+    public void RetryAndGobackRefuseTheirKeyFor100Frames(string scene, string key, string holder, string next)
     {
-        Play.Start("GameOver1");
-        Go("100 Space");
-        Assert.Equal(0, At("set").z);
-        Go("Space");
-        Assert.Equal(-1, At("set").z);
-        Assert.Equal("GameOver1", Engine.Scene);
-        Go("Space");
-        Assert.Equal("Stage1", Engine.Scene);
-    }
-
-    [Fact]
-    public void GobackRefusesEscapeFor100Frames()
-    {
-        Play.Start("StageClear");
-        Go("100 Escape");
-        Assert.Equal(0, At("set2").z);
-        Go("Escape");
-        Assert.Equal(-1, At("set2").z);
-        Assert.Equal("StageClear", Engine.Scene);
-        Go("Escape");
-        Assert.Equal("Title", Engine.Scene);
+        Play.Start(scene);
+        Go("100 " + key);
+        Assert.Equal(0, At(holder).z);
+        Go(key);
+        Assert.Equal(-1, At(holder).z);
+        Assert.Equal(scene, Engine.Scene);
+        Go(key);
+        Assert.Equal(next, Engine.Scene);
     }
 
     [Fact]
