@@ -13,6 +13,15 @@ public class JobTests
     static bool On(string name, int source) => O(name).GetComponents<AudioSource>()[source].isPlaying;
     static Vector3[] All(string name) => Engine.Objects.Where(o => o.name == name).Select(o => o.transform.position).ToArray();
 
+    static void PlayerGoneThenLoadsAfter30Frames(string scene)
+    {
+        Assert.Null(O("Player"));
+        Go("29");
+        Assert.Equal("Stage1", Engine.Scene);
+        Go("");
+        Assert.Equal(scene, Engine.Scene);
+    }
+
     [Fact]
     public void StartSwapsMusicOnSpaceAndLoadsStage1After110Frames()
     {
@@ -136,11 +145,7 @@ public class JobTests
         Assert.Equal(0.47f, At("wana(Clone)").y, 3);
         Go("wana(Clone)");
         Assert.True(On("wana(Clone)", 1));
-        Assert.Null(O("Player"));
-        Go("29");
-        Assert.Equal("Stage1", Engine.Scene);
-        Go("");
-        Assert.Equal("GameOver2", Engine.Scene);
+        PlayerGoneThenLoadsAfter30Frames("GameOver2");
     }
 
     [Fact]
@@ -149,11 +154,7 @@ public class JobTests
         Play.Start("Stage1");
         Go("", "OUT(Clone)");
         Assert.True(On("OUT(Clone)", 0));
-        Assert.Null(O("Player"));
-        Go("29");
-        Assert.Equal("Stage1", Engine.Scene);
-        Go("");
-        Assert.Equal("GameOver1", Engine.Scene);
+        PlayerGoneThenLoadsAfter30Frames("GameOver1");
     }
 
     [Fact]
