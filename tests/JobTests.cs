@@ -11,7 +11,13 @@ public class JobTests
     static Vector3 At(string name) => O(name).transform.position;
     static float Angle(string name) => O(name).transform.localEulerAngles.z;
     static bool On(string name, int source) => O(name).GetComponents<AudioSource>()[source].isPlaying;
-    static Vector3[] All(string name) => Engine.Objects.Where(o => o.name == name).Select(o => o.transform.position).ToArray();
+
+    // How many objects of that name the scene holds, and the sums of their x and y.
+    static (int, float, float) Laid(string name)
+    {
+        var at = Engine.Objects.Where(o => o.name == name).Select(o => o.transform.position).ToArray();
+        return (at.Length, at.Sum(p => p.x), at.Sum(p => p.y));
+    }
 
     static void PlayerGoneThenLoadsAfter30Frames(string scene)
     {
@@ -121,8 +127,8 @@ public class JobTests
     {
         Play.Start("Stage1");
         Go("");
-        Assert.Equal((10, 676f, -43f), (All("OUT(Clone)").Length, All("OUT(Clone)").Sum(p => p.x), All("OUT(Clone)").Sum(p => p.y)));
-        Assert.Equal((10, 978.5f, -18.5f), (All("5円玉(Clone)").Length, All("5円玉(Clone)").Sum(p => p.x), All("5円玉(Clone)").Sum(p => p.y)));
+        Assert.Equal((10, 676f, -43f), Laid("OUT(Clone)"));
+        Assert.Equal((10, 978.5f, -18.5f), Laid("5円玉(Clone)"));
         Go("prefab");
         Assert.Null(O("prefab"));
         Assert.Equal(new Vector3(131.8f, 1.47f, -2), At("5円玉2(Clone)"));
