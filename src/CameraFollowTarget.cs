@@ -24,6 +24,7 @@ public class CameraFollowTarget : MonoBehaviour
     }
     void LateUpdate()
     {
+        if (target != null)
             MoveCamera();
     }
     private void MoveCamera()

@@ -37,6 +37,10 @@ public class PlayerController : MonoBehaviour
             sources[0].Stop();
             speed = 0f;
         }
+        else if (Input.GetKeyUp(KeyCode.D))
+        {
+            speed = -0.09f;
+        }
         if (Input.GetKeyDown(KeyCode.A))
         {
             speed = -0.09f;
@@ -49,6 +53,10 @@ public class PlayerController : MonoBehaviour
         {
             sources[0].Stop();
             speed = 0f;
+        }
+        else if (Input.GetKeyUp(KeyCode.A))
+        {
+            speed = 0.09f;
         }
         this.transform.Translate(speed, 0f, 0f, Space.World);
         if (Input.GetKey(KeyCode.Space) && jumpCount < 1)

@@ -29,6 +29,10 @@ public class kaiten : MonoBehaviour
         {
             rotate = 0f;
         }
+        else if (Input.GetKeyUp(KeyCode.D))
+        {
+            rotate = 9f;
+        }
         if (Input.GetKeyDown(KeyCode.A))
         {
             rotate = 9f;
@@ -37,6 +41,10 @@ public class kaiten : MonoBehaviour
         else if (Input.GetKeyUp(KeyCode.A) && !Input.GetKey(KeyCode.D))
         {
             rotate = 0f;
+        }
+        else if (Input.GetKeyUp(KeyCode.A))
+        {
+            rotate = -9f;
         }
        
         this.transform.Rotate(0, 0, rotate);

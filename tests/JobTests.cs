@@ -78,6 +78,8 @@ public class JobTests
         Assert.False(On("Player", 0));
         Go("10 A");
         Assert.Equal(0, At("Player").x, 3);
+        Go("A D", "2 A");
+        Assert.Equal(-0.09f, At("Player").x, 3);
     }
 
     [Fact]
@@ -107,6 +109,8 @@ public class JobTests
         Assert.Equal(-90, Angle("Player"));
         Go("3 A");
         Assert.Equal(-63, Angle("Player"));
+        Go("A D", "2 A");
+        Assert.Equal(-54, Angle("Player"));
     }
 
     [Fact]
