@@ -7,8 +7,8 @@ public class prefab2 : MonoBehaviour
     {
         if (other.gameObject.CompareTag("player"))
         {
-            GameObject retry1 = (GameObject)Resources.Load("wana");
-            Instantiate(retry1, new Vector3(131.83f, 1.47f, -2), Quaternion.identity);
+            GameObject wana = (GameObject)Resources.Load("wana");
+            Instantiate(wana, new Vector3(131.83f, 1.47f, -2), Quaternion.identity);
             Destroy(this.gameObject);
         }
     }
