@@ -9,7 +9,7 @@ public class CameraFollowTarget : MonoBehaviour
     private PlayerController player;
     private Transform playerTransform;
 
-    bool x=true;
+    bool follow=true;
     GameObject target;
     // Start is called before the first frame update
     void Start()
@@ -31,13 +31,13 @@ public class CameraFollowTarget : MonoBehaviour
     {
         if (target.transform.position.x > 4.43||target.transform.position.x<128)
         {
-            x = true;
+            follow = true;
         }
         if(target.transform.position.x < 4.43 || target.transform.position.x > 128)
         {
-            x = false;
+            follow = false;
         }
-        if (x)
+        if (follow)
         {
             transform.position = new Vector3(playerTransform.position.x, transform.position.y, transform.position.z);
         }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class anime : MonoBehaviour
 {
-    bool x=false;
+    bool rolling=false;
     
     
     
@@ -13,9 +13,9 @@ public class anime : MonoBehaviour
         
         if (Input.GetKeyDown(KeyCode.Space))
         {
-            x = !x;
+            rolling = !rolling;
         }
-        if (x)
+        if (rolling)
         {
             transform.Translate(0.05f, 0, 0, Space.World);
             transform.Rotate(0, 0, -5);

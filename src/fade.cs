@@ -7,7 +7,7 @@ public class fade : MonoBehaviour
     float alfa;
     float speed=0.01f;
     float red, green, blue;
-    bool x=false;
+    bool fading=false;
     void Start()
     {
         red = GetComponent<Image>().color.r;
@@ -21,9 +21,9 @@ public class fade : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Space))
         {
-            x = !x;
+            fading = !fading;
         }
-        if (x)
+        if (fading)
         {
             GetComponent<Image>().color = new Color(red, green, blue, alfa);
             alfa += speed;
