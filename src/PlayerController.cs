@@ -11,7 +11,6 @@ public class PlayerController : MonoBehaviour
     void Start()
     {
         rbody2D = GetComponent<Rigidbody2D>();
-        var Angle = this.gameObject.transform.localEulerAngles;
         sources = gameObject.GetComponents<AudioSource>();
     }
     void Update()

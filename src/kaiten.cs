@@ -7,7 +7,6 @@ public class kaiten : MonoBehaviour
     void Start()
     {
         rbody2D = GetComponent<Rigidbody2D>();
-        var Angle = this.gameObject.transform.localEulerAngles;
     }
 
     void Update()
@@ -17,8 +16,6 @@ public class kaiten : MonoBehaviour
     }
     public void mawaru()
     {
-        var rot = transform.rotation;
-
         if (Input.GetKeyDown(KeyCode.D))
         {
             
@@ -35,7 +32,6 @@ public class kaiten : MonoBehaviour
         }
         if (Input.GetKeyDown(KeyCode.A))
         {
-            rotate = 9f;
             rotate = 9f;
         }
         else if (Input.GetKeyUp(KeyCode.A) && !Input.GetKey(KeyCode.D))

@@ -81,7 +81,6 @@ namespace UnityEngine
     public class Transform
     {
         public Vector3 position, localEulerAngles;
-        public Quaternion rotation => new Quaternion { eulerAngles = localEulerAngles };
         public Vector3 up => Turn(0, 1);
 
         Vector3 Turn(float x, float y)
