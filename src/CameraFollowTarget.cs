@@ -24,7 +24,6 @@ public class CameraFollowTarget : MonoBehaviour
     }
     void LateUpdate()
     {
-        if (target != null)
             MoveCamera();
     }
     private void MoveCamera()
